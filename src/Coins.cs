@@ -1,0 +1,27 @@
+using UnityEngine;
+
+
+public class Coins : MonoBehaviour {
+	
+	
+	// Use this for initialization
+	void Start () {
+	
+	
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	
+	
+	
+	
+	
+	
+	
+	
+}
