@@ -104,7 +104,7 @@ public class camfollow : MonoBehaviour
 		HighwayMenu.callstore = false;
 		HighwayMenu.runnRotation = true;
 
-		Booster_Bar = GUIItils.FindAndFit ("booster_bar");
+		Booster_Bar = GUIUtils.FindAndFit ("booster_bar");
 
 		print ("booster width :" + Booster_Bar.pixelInset.width);
 		BoosterWidth = Booster_Bar.pixelInset.height;
@@ -115,13 +115,13 @@ public class camfollow : MonoBehaviour
 		
 		audio.Play ();
 		
-		HelpGui = GUIItils.FindAndFit ("help");
-		HelpGui2 = GUIItils.FindAndFit ("help2");
-		HelpGui3 = GUIItils.FindAndFit ("help3");
-		HelpGui4 = GUIItils.FindAndFit ("help4");
+		HelpGui = GUIUtils.FindAndFit ("help");
+		HelpGui2 = GUIUtils.FindAndFit ("help2");
+		HelpGui3 = GUIUtils.FindAndFit ("help3");
+		HelpGui4 = GUIUtils.FindAndFit ("help4");
 
 		
-		BoosterGui = GUIItils.FindAndFit ("booster");
+		BoosterGui = GUIUtils.FindAndFit ("booster");
 		
 		BoosterGui.enabled = false;
 		GetComponent<AudioSource>().volume = 0;
@@ -211,7 +211,7 @@ public class camfollow : MonoBehaviour
 		Pauseboardd = GUIUtils.FindAndFit ("PAUSE_board");
 		Closebtn = GUIUtils.FindAndFit ("closebtn");
 		PauseBgg = GUIUtils.FindAndFit ("pausebg");
-		pause_Sound = GUIItils.FindAndFit ("options_Sound");
+		pause_Sound = GUIUtils.FindAndFit ("options_Sound");
 		PauseMoregames = GUIUtils.FindAndFit ("pause moregames");
 		PauseTryagain = GUIUtils.FindAndFit ("pausehome");
 		PauseHome = GUIUtils.FindAndFit ("pausetryagain");
@@ -220,26 +220,26 @@ public class camfollow : MonoBehaviour
 		
 		GetComponent<AudioSource>().volume = .4f;
 		
-		agent_gui = GUIItils.FindAndFit ("agent_gui");
-		cop_gui = GUIItils.FindAndFit ("cop_gui");
-		gametitle_gui = GUIItils.FindAndFit ("gametitle_gui");
-		wanted_gui = GUIItils.FindAndFit ("wanted_gui");
-		chase_gui = GUIItils.FindAndFit ("chase_gui");
-		store_gui = GUIItils.FindAndFit ("store_gui");
+		agent_gui = GUIUtils.FindAndFit ("agent_gui");
+		cop_gui = GUIUtils.FindAndFit ("cop_gui");
+		gametitle_gui = GUIUtils.FindAndFit ("gametitle_gui");
+		wanted_gui = GUIUtils.FindAndFit ("wanted_gui");
+		chase_gui = GUIUtils.FindAndFit ("chase_gui");
+		store_gui = GUIUtils.FindAndFit ("store_gui");
 		
 		
 		
 		
 		
-		arrested_gui = GUIItils.FindAndFit ("arrested_gui");
-		fb_gui = GUIItils.FindAndFit ("fb_gui");
-		Scorebox_gui = GUIItils.FindAndFit ("Scorebox_gui");
-		medal_gui = GUIItils.FindAndFit ("medal_gui");
+		arrested_gui = GUIUtils.FindAndFit ("arrested_gui");
+		fb_gui = GUIUtils.FindAndFit ("fb_gui");
+		Scorebox_gui = GUIUtils.FindAndFit ("Scorebox_gui");
+		medal_gui = GUIUtils.FindAndFit ("medal_gui");
 		
-		cash_gui = GUIItils.FindAndFit ("cash_gui");
-		cash_gui2 = GUIItils.FindAndFit ("cash_gui2");
-		cash_gui3 = GUIItils.FindAndFit ("cash_gui3");
-		cash_gui4 = GUIItils.FindAndFit ("cash_gui4");
+		cash_gui = GUIUtils.FindAndFit ("cash_gui");
+		cash_gui2 = GUIUtils.FindAndFit ("cash_gui2");
+		cash_gui3 = GUIUtils.FindAndFit ("cash_gui3");
+		cash_gui4 = GUIUtils.FindAndFit ("cash_gui4");
 		
 		// Font sizes follow screen width, so on a 1280 pixel wide screen the reward box uses
 		// 1280/32 = 40.

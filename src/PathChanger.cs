@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PathChanger : MonoBehaviour {
+	
+	public static int TracksCalledtimes;
+}
