@@ -222,6 +222,7 @@ public class AllPaths : MonoBehaviour {
 		iTween.MoveTo(calling_gui.gameObject,iTween.Hash("y",5,"time",0)); 
 		camfollow.AssigingTask= true;
 		camfollow.missionCompleteShowed = false;
+		camfollow.showCompletonce = false;
 
 		GameObject thiefpos = GameObject.Find("ThiefPosition0");
 		

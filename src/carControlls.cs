@@ -24,4 +24,55 @@ public class carControlls : MonoBehaviour {
 		// A prefab cannot point at a scene object, so the thief camera is found in the scene.
 		thiefCamera = GameObject.Find("thiefCamera");
 	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (multitouch.accelG)
+		{
+			rigidbody.velocity = new Vector3(BoosterIs ? boostSpeed * 2 : boostSpeed, 0, 0);
+		}
+		else
+		{
+			rigidbody.velocity = Vector3.zero;
+		}
+	}
+	
+	void OnCollisionEnter (Collision collision) {
+		
+		if (collision.gameObject == AllPaths.mee.Thiefs_go[AllPaths.rrc] && TheifDied == false)
+		{
+			// Four rams empty the bars that CallTheNewTheif fills to 0.01977046.
+			foreach (GameObject g in GameObject.FindGameObjectsWithTag("Health1"))
+			{
+				g.transform.localScale = new Vector3(g.transform.localScale.x, g.transform.localScale.y, g.transform.localScale.z - 0.01977046f / 4);
+				TheifDied = g.transform.localScale.z < 0.001f;
+			}
+			
+			StartCoroutine(hitBack());
+			
+			if (TheifDied)
+			{
+				AllPaths.mee.policentheif_go[AllPaths.rrc].SetActive(true);
+				rigidbody.velocity = Vector3.zero;
+				enabled = false;
+			}
+		}
+	}
+	
+	void OnTriggerEnter (Collider other) {
+		
+		if (other.GetComponent<Coins>())
+		{
+			levelScore++;
+			other.gameObject.SetActive(false);
+		}
+	}
+	
+	IEnumerator hitBack () {
+		
+		hittingBack = true;
+		yield return new WaitForSeconds(1);
+		hittingBack = false;
+	}
 }

@@ -8,4 +8,10 @@ public class multitouch : MonoBehaviour {
 	
 	public static bool accelG;
 	public static bool TouchBoosterEnable;
+	
+	// Update is called once per frame
+	void Update () {
+		
+		accelG = Input.GetMouseButton(0);
+	}
 }

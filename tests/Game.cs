@@ -14,7 +14,7 @@ static class Game {
 
 	// Starts the example's MainGame as a fresh process would: the scripts' statics at their first
 	// values, no saved progress but a play before this one unless firstPlay.
-	public static StringWriter Start (bool firstPlay = false, int policeCar = 0) {
+	public static StringWriter Start (bool firstPlay = false, int policeCar = 0, int savedCoins = 0) {
 		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), "police-chase-tests.txt");
 		File.Delete (PlayerPrefs.path);
 		PlayerPrefs.Reload ();
@@ -28,6 +28,9 @@ static class Game {
 		}
 		foreach (KeyValuePair<FieldInfo, object> first in firstValues)
 			first.Key.SetValue (null, first.Value is Array ? ((Array)first.Value).Clone () : first.Value);
+		// What HighwayMenu's initializer reads at a process's start.
+		PlayerPrefs.SetInt (gameEnum.TotalCoins, savedCoins);
+		HighwayMenu.HighWayTotalCoins = savedCoins;
 		Time.timeScale = 1;
 		Host.Release ();
 		StringWriter output = new StringWriter ();
@@ -47,6 +50,19 @@ static class Game {
 	public static void ToChase () {
 		ToBriefing ();
 		Run ("tap chase_gui", "wait 4.5");
+	}
+
+	// Runs frames until the condition holds, for at most the given seconds.
+	public static void Until (Func<bool> condition, float seconds) {
+		for (float waited = 0; waited < seconds && !condition (); waited += Host.FrameTime) Host.Frame ();
+		Assert.True (condition ());
+	}
+
+	// Holds the screen until the rams catch the thief, then waits for the reward screen.
+	public static void Capture () {
+		Run ("hold");
+		Until (() => carControlls.TheifDied, 600);
+		Run ("release", "wait 2.6");
 	}
 
 	public static GameObject Hero { get { return camfollow.mee.HeroCar; } }

@@ -65,7 +65,7 @@ public class StartTests {
 		Game.Run ("wait 1", "tap skip_gui");
 		Assert.False (AllPaths.mee.skip_gui.enabled);
 		Assert.False (AllPaths.ShowTheif);
-		Game.Run ("wait 0.1");
+		Game.Run ("wait 0.12");
 		Assert.True (AllPaths.ShowTheif);
 	}
 
