@@ -64,7 +64,7 @@ public static class Example {
 			Console.WriteLine ("hero " + camfollow.mee.HeroCar.transform.position);
 			GameObject thief = AllPaths.mee.Thiefs_go[AllPaths.rrc];
 			if (thief.activeSelf) Console.WriteLine ("thief " + thief.transform.position);
-			foreach (GameObject cam in shown.Where (g => g.name.EndsWith ("Camera") || g.name == "CarCam"))
+			foreach (GameObject cam in shown.Where (g => g.name.EndsWith ("Camera") || g.name == "CarCam" || g.name == "car"))
 				Console.WriteLine (cam.name + " " + cam.transform.position + " facing " + cam.transform.rotation.eulerAngles);
 		}
 	}

@@ -58,6 +58,24 @@ public class carControlls : MonoBehaviour {
 				enabled = false;
 			}
 		}
+		else if (collision.gameObject.GetComponent<enemycarMovement>())
+		{
+			if (BoosterIs)
+			{
+				// Boosterpart throws the car, then returns it as an inactive car.
+				enemycarMovement.InboostHited = true;
+				justhitted = true;
+				collision.gameObject.GetComponent<enemycarMovement>().enabled = false;
+				collision.gameObject.GetComponent<Boosterpart>().enabled = true;
+				StartCoroutine(boostHit());
+			}
+			else
+			{
+				gameObject.name = "playerCrashed";
+				rigidbody.velocity = Vector3.zero;
+				enabled = false;
+			}
+		}
 	}
 	
 	void OnTriggerEnter (Collider other) {
@@ -66,6 +84,15 @@ public class carControlls : MonoBehaviour {
 		{
 			levelScore++;
 			other.gameObject.SetActive(false);
+			
+			GUITexture bar = camfollow.mee.Booster_Bar;
+			bar.pixelInset = new Rect(bar.pixelInset.x, bar.pixelInset.y, bar.pixelInset.width, bar.pixelInset.height + camfollow.mee.BoosterWidth / 5);
+			// Five fifths added as floats can fall a hair short of the whole.
+			if (bar.pixelInset.height > camfollow.mee.BoosterWidth - 0.01f)
+			{
+				camfollow.BoosterGui.enabled = true;
+				multitouch.TouchBoosterEnable = true;
+			}
 		}
 	}
 	
@@ -74,5 +101,13 @@ public class carControlls : MonoBehaviour {
 		hittingBack = true;
 		yield return new WaitForSeconds(1);
 		hittingBack = false;
+	}
+	
+	IEnumerator boostHit () {
+		
+		yield return new WaitForSeconds(1);
+		enemycarMovement.InboostHited = false;
+		yield return new WaitForSeconds(1);
+		justhitted = false;
 	}
 }

@@ -6,4 +6,11 @@ using UnityEngine;
 public class enemycarMovement : MonoBehaviour {
 	
 	public static bool InboostHited;
+	public float speed = 20;
+	
+	// Update is called once per frame
+	void Update () {
+		
+		rigidbody.velocity = new Vector3(speed, 0, 0);
+	}
 }

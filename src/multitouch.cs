@@ -13,5 +13,25 @@ public class multitouch : MonoBehaviour {
 	void Update () {
 		
 		accelG = Input.GetMouseButton(0);
+		
+		if (Input.GetMouseButtonDown(0) && camfollow.mee.PlayAreaButtons.activeSelf)
+		{
+			if (camfollow.BoosterGui.enabled && camfollow.BoosterGui.GetScreenRect().Contains(Input.mousePosition))
+			{
+				StartCoroutine(boost());
+			}
+		}
+	}
+	
+	// The booster runs for 3 s and empties the bar.
+	IEnumerator boost () {
+		
+		carControlls.BoosterIs = true;
+		camfollow.BoosterGui.enabled = false;
+		TouchBoosterEnable = false;
+		GUITexture bar = camfollow.mee.Booster_Bar;
+		bar.pixelInset = new Rect(bar.pixelInset.x, bar.pixelInset.y, bar.pixelInset.width, 0);
+		yield return new WaitForSeconds(3);
+		carControlls.BoosterIs = false;
 	}
 }

@@ -10,4 +10,13 @@ public class trigCheck : MonoBehaviour {
 	public static bool rightSideCarThere;
 	public static bool leftSideCarThere;
 	public static bool ThiefHitted;
+	
+	void OnTriggerEnter (Collider other) {
+		
+		// A traffic car ahead: EnemyAi moves the thief out of its lane.
+		if (other.GetComponent<enemycarMovement>())
+		{
+			Thiefmoveright = true;
+		}
+	}
 }

@@ -46,10 +46,10 @@ static class Game {
 	// Skip, accept the call: the briefing shows.
 	public static void ToBriefing () { Run ("wait 1", "tap skip_gui", "wait 1", "tap calling_gui", "wait 1"); }
 
-	// Chase from the briefing: the play buttons and the hero car's control are on.
+	// Chase from the briefing, until the copies of runtheif have all handed over the car.
 	public static void ToChase () {
 		ToBriefing ();
-		Run ("tap chase_gui", "wait 4.5");
+		Run ("tap chase_gui", "wait 6");
 	}
 
 	// Runs frames until the condition holds, for at most the given seconds.
