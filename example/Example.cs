@@ -56,7 +56,7 @@ public static class Example {
 	static void Show () {
 		Console.WriteLine ("level " + Host.level + ", time " + Time.time.ToString ("F2"));
 		var shown = Host.objects.Where (g => g.activeInHierarchy);
-		foreach (GUIText t in shown.Select (g => g.GetComponent<GUIText> ()).Where (t => t && t.enabled && t.color.a > 0 && t.text != "" && OnScreen (t.transform.position.x, t.transform.position.y, 0, 0)))
+		foreach (GUIText t in shown.Select (g => g.GetComponent<GUIText> ()).Where (t => t && t.enabled && t.color.a > 0 && !string.IsNullOrEmpty (t.text) && OnScreen (t.transform.position.x, t.transform.position.y, 0, 0)))
 			Console.WriteLine ("text " + t.name + ": " + t.text.Replace ("\n", " / "));
 		var buttons = shown.Select (g => g.guiTexture).Where (b => b && b.enabled && b.color.a > 0 && b.pixelInset.height > 0 && b.name != "transparentbg");
 		Console.WriteLine ("shows: " + string.Join (", ", buttons.Where (b => OnScreen (b.GetScreenRect ().x / Screen.width, b.GetScreenRect ().y / Screen.height, b.pixelInset.width / Screen.width, b.pixelInset.height / Screen.height)).Select (b => b.name)));
@@ -221,7 +221,7 @@ public static class Example {
 		follow.aireffect = new GameObject ("aireffect");
 		follow.myStyle = new GUIStyle ();
 		follow.transparentbg = Button (task, "transparentbg", 0, 0);
-		follow.Timer_text = Text (play, "Timer_text", 0.32f, 0.95f);
+		follow.Timer_text = Text (root, "Timer_text", 0.32f, 0.95f);
 		follow.AgentText = Text (task, "AgentText", 0.2f, 0.85f);
 		follow.copText = Text (task, "copText", 0.55f, 0.2f);
 		follow.RewardText = Text (task, "RewardText", 1.6f, 0.62f);

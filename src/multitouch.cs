@@ -16,6 +16,16 @@ public class multitouch : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown(0) && camfollow.mee.PlayAreaButtons.activeSelf)
 		{
+			// The reverse of camfollow's close button.
+			if (camfollow.mee.PauseGui.GetScreenRect().Contains(Input.mousePosition))
+			{
+				carControlls.Ispause = true;
+				Time.timeScale = 0;
+				camfollow.mee.HeroCar.GetComponent<AudioSource>().volume = 0;
+				camfollow.mee.PauseHolderr.SetActive(true);
+				camfollow.mee.PlayAreaButtons.SetActive(false);
+			}
+			
 			if (camfollow.BoosterGui.enabled && camfollow.BoosterGui.GetScreenRect().Contains(Input.mousePosition))
 			{
 				StartCoroutine(boost());
