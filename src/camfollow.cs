@@ -682,6 +682,7 @@ public class camfollow : MonoBehaviour
 				resettasker ();
 				
 				AssigingTask = false ;
+				Loading.loadNow = false;
 				Loading.levelName = "Menu";
 				Application.LoadLevel ("loading");
 			}
@@ -720,6 +721,7 @@ public class camfollow : MonoBehaviour
 				HighwayMenu.callstore = true ;
 				resettasker ();
 				AssigingTask = false ;
+				Loading.loadNow = false;
 				Loading.levelName = "Menu";
 				Application.LoadLevel ("loading");
 			}

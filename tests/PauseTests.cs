@@ -41,6 +41,9 @@ public class PauseTests {
 		Assert.Equal (3, PlayerPrefs.GetInt (gameEnum.Noofplays));
 		Assert.False (Game.Find ("HelpHolderr").activeSelf);
 		Assert.True (AllPaths.mee.skip_gui.enabled);
+		Game.ToBriefing ();
+		Game.Run ("tap store_gui", "wait 0.02");
+		Assert.Equal ("Menu", Host.level);
 	}
 
 	[Fact]
