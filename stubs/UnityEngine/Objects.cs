@@ -104,7 +104,6 @@ namespace UnityEngine {
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
 		public GameObject gameObject;
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
