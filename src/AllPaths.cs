@@ -145,13 +145,13 @@ public class AllPaths : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// This holds on every frame until runtheif clears ShowTheif one second in, so several
-		// copies of the coroutine can start.
+		// ShowTheif is cleared at once so that only one copy of the coroutine starts.
 		if (ShowTheif && camfollow.AssigingTask==false && carControlls.TheifDied==false)
 		{
 			#region NEW METHOD
 			
 			StartCoroutine("runtheif");
+			ShowTheif = false;
 			
 			#endregion
 		}

@@ -39,7 +39,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			
 			
 			
-			renderer.materials[indexValue].mainTextureOffset =new Vector2(renderer.material.mainTextureOffset.x, offset);
+			renderer.materials[indexValue].mainTextureOffset =new Vector2(renderer.materials[indexValue].mainTextureOffset.x, offset);
 			
 			
 			if(offset>=10 || offset<=-10){
@@ -62,7 +62,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			}
 			
 			
-			renderer.materials[indexValue].mainTextureOffset =new Vector2(offset, renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset =new Vector2(offset, renderer.materials[indexValue].mainTextureOffset.y);
 			
 			
 			

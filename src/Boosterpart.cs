@@ -28,8 +28,8 @@ public class Boosterpart : MonoBehaviour {
 		{
 			
 			temForward = transform.rotation.eulerAngles;
-			temForward.x += 80;
-			temForward.z += 40;
+			temForward.x = 80;
+			temForward.z = 40;
 			
 			// Slerp with deltaTime*2 eases the car toward an 80 degree pitch and 40 degree roll
 			// instead of snapping.

@@ -73,7 +73,8 @@ public class EnemyAi: MonoBehaviour {
 			{
 				print ("go fast...");
 				
-				
+				if (carisback == false)
+				{
 				carisback = true;
 				
 				AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip = AllPaths.mee.smallhitting;
@@ -81,6 +82,7 @@ public class EnemyAi: MonoBehaviour {
 				AllPaths.mee.soundHolder1.GetComponent<AudioSource>().volume = 0.5f;
 				
 				StartCoroutine("resetTheif");
+				}
 				
 				AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
 				
@@ -226,6 +228,7 @@ public class EnemyAi: MonoBehaviour {
 				}
 				else
 				{
+					trigCheck.Thiefmoveright = false;
 					trigCheck.Thiefmoveleft = true;
 				}
 				

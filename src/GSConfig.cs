@@ -203,7 +203,7 @@ public class GSConfig : MonoBehaviour
 	//CODE FOR AN ACHIEVMENT
 	public static void checkAchievments()
 	{
-		if (PlayerPrefs.GetInt(gameEnum.lvlCompletecount)==1)
+		if (PlayerPrefs.GetInt(gameEnum.lvlCompletecount)>=1)
 		{
 			
 			((BribeviaReadXML)BribeviaAdsManager.Instance).UnlockAchievement(ACH_1);

@@ -652,7 +652,7 @@ public class camfollow : MonoBehaviour
 			StartCoroutine (tryagainshow ());
 			stopthiscamera = true ;
 			HeroCar.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezePosition;
-			HeroCar.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+			HeroCar.gameObject.rigidbody.constraints |= RigidbodyConstraints.FreezeRotation;
 			carControlls.mee.CarCam_obj.SetActive (true);
 			
 		}

@@ -78,5 +78,10 @@ public class ChaseTests {
 		Game.Run ("wait 0.02");
 		Assert.Equal (62, Game.Thief.rigidbody.velocity.x);
 		Assert.True (AllPaths.mee.theifbooster_go[AllPaths.rrc].activeSelf);
+		// Behind again, in the next lane, once that catch-up has run its 5 s: this one runs 5 s too.
+		Game.Run ("wait 5.1");
+		Game.Thief.transform.position = Game.Hero.transform.position + new Vector3 (-0.5f, 0, -2.2f);
+		Game.Run ("wait 0.3");
+		Assert.Equal (Game.Hero.rigidbody.velocity.x + 12, Game.Thief.rigidbody.velocity.x);
 	}
 }

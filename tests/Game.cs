@@ -46,7 +46,7 @@ static class Game {
 	// Skip, accept the call: the briefing shows.
 	public static void ToBriefing () { Run ("wait 1", "tap skip_gui", "wait 1", "tap calling_gui", "wait 1"); }
 
-	// Chase from the briefing, until the copies of runtheif have all handed over the car.
+	// Chase from the briefing, until runtheif has handed over the car.
 	public static void ToChase () {
 		ToBriefing ();
 		Run ("tap chase_gui", "wait 6");

@@ -46,7 +46,7 @@ public class PlayTests {
 		foreach (string car in new[] { gameEnum.car1, gameEnum.car2, gameEnum.car3, gameEnum.car4, gameEnum.car5 }) PlayerPrefs.SetString (car, "true");
 		output.GetStringBuilder ().Clear ();
 		GSConfig.checkAchievments ();
-		Assert.Equal ("UnlockAchievement " + GSConfig.ACH_2 + "\n", output.ToString ());
+		Assert.Equal ("UnlockAchievement " + GSConfig.ACH_1 + "\nUnlockAchievement " + GSConfig.ACH_2 + "\n", output.ToString ());
 		PlayerPrefs.SetString (gameEnum.car6, "true");
 		GSConfig.checkAchievments ();
 		Assert.Contains ("UnlockAchievement " + GSConfig.ACH_5 + "\n", output.ToString ());

@@ -25,6 +25,13 @@ public class TrafficTests {
 		CarAhead (Game.Thief, 20);
 		Game.Run ("wait 1.5");
 		Assert.InRange (Game.Thief.transform.position.z, -2.1f, 0.1f);
+		// From the rightmost lane a car ahead moves it one lane left, and no further.
+		CarAhead (Game.Thief, 20);
+		Game.Run ("wait 1.5");
+		Assert.True (Game.Thief.transform.position.z < -2.6f);
+		CarAhead (Game.Thief, 20);
+		Game.Run ("wait 1.5");
+		Assert.InRange (Game.Thief.transform.position.z, -2.1f, 0.1f);
 	}
 
 	[Fact]
