@@ -44,7 +44,6 @@ public class AllPaths : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		#region new method
 		
 		
 		soundHolder2.GetComponent<AudioSource>().clip = helicoptersound;
@@ -60,7 +59,6 @@ public class AllPaths : MonoBehaviour {
 		// y of 5 with zero time moves the call button off screen until a call comes in.
 		iTween.MoveTo(calling_gui.gameObject,iTween.Hash("y",5,"time",0)); 
 		
-		#endregion
 		
 	}
 	
@@ -148,15 +146,12 @@ public class AllPaths : MonoBehaviour {
 		// ShowTheif is cleared at once so that only one copy of the coroutine starts.
 		if (ShowTheif && camfollow.AssigingTask==false && carControlls.TheifDied==false)
 		{
-			#region NEW METHOD
 			
 			StartCoroutine("runtheif");
 			ShowTheif = false;
 			
-			#endregion
 		}
 		
-		#region new method
 		
 		if (Input.GetMouseButtonDown(0))
 		{
@@ -194,7 +189,6 @@ public class AllPaths : MonoBehaviour {
 			
 		}
 		
-		#endregion
 	}
 	
 	IEnumerator  callbacknewtheif()
@@ -227,7 +221,6 @@ public class AllPaths : MonoBehaviour {
 		GameObject thiefpos = GameObject.Find("ThiefPosition0");
 		
 		
-		#region new method
 		
 		// Range with ints excludes the maximum, giving 0 to 4.
 		rrc = UnityEngine.Random.Range(0,5);
@@ -251,7 +244,6 @@ public class AllPaths : MonoBehaviour {
 
 		
 		mee.theifbooster_go[rrc].SetActive(false);
-		#endregion
 	}
 	
 	

@@ -55,7 +55,6 @@ public class EnemyAi: MonoBehaviour {
 		if (AllPaths.CamTargettoTheif==false && camfollow.AssigingTask==false)
 		{
 			
-			#region new method
 			
 			
 			carControlls.mee.thiefCamera.SetActive(false);
@@ -207,7 +206,6 @@ public class EnemyAi: MonoBehaviour {
 				
 			}
 			
-			#endregion
 			
 			
 			#region lerp for theif

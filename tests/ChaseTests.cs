@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 7, 10, 11 and 16: the thief's speed, the capture and reward, chasing again and sharing.
+// The thief's speed, the capture and reward, chasing again and sharing.
 public class ChaseTests {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: the pause menu.
+// The pause menu.
 public class PauseTests {
 
 	static void Pause () {

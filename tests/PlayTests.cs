@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8, 9, 17 to 20: camera, clock, arrow panel, achievements, sign-in and the GUI fit.
+// Camera, clock, arrow panel, achievements, sign-in and the GUI fit.
 public class PlayTests {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: saved defaults, the scene start, skip, the call, the chase and the store.
+// Saved defaults, the scene start, skip, the call, the chase and the store.
 public class StartTests {
 
 	[Fact]

@@ -2,7 +2,7 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 (lane change), 13, 14 and 15: traffic, the crash, the booster and the boosted hit.
+// Traffic and the thief's lane change, the crash, the booster and the boosted hit.
 public class TrafficTests {
 
 	static GameObject CarAhead (GameObject of, float by) {
