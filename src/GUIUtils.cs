@@ -16,8 +16,8 @@ public class GUIUtils : MonoBehaviour
 		float  minscreen = 480;	
 		GUITexture gui_texture = GameObject.Find(buttonName).guiTexture;
 		
-		float buttonwidth = gui_texture.gameObject.guiTexture.pixelInset.width; 
-		float buttonheight = gui_texture.gameObject.guiTexture.pixelInset.height;
+		float buttonwidth = gui_texture.pixelInset.width; 
+		float buttonheight = gui_texture.pixelInset.height;
 		
 		
 		xfun(buttonwidth, buttonheight);

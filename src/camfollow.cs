@@ -333,12 +333,12 @@ public class camfollow : MonoBehaviour
 			HighwayMenu.HighWayTotalCoins += (HighwayMenu.RewardAmount + (5 * (displayMinutes * 60 + displaySeconds)) + carControlls.mee.levelScore);
 			
 			
-			PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighwayMenu.HighWayTotalCoins.ToString ()) );
+			PlayerPrefs.SetInt(gameEnum.TotalCoins,HighwayMenu.HighWayTotalCoins);
 			
 			PlayerPrefs.Save ();
 			
 			// The score submitted is the stored lifetime total, not this mission's earnings.
-			BribeviaAdsManager.Instance.SubmitScore(AdIDs.LeaderBoardID, (long) PlayerPrefs.GetInt(gameEnum.TotalCoins));
+			BribeviaAdsManager.Instance.SubmitScore(AdIDs.LeaderBoardID, PlayerPrefs.GetInt(gameEnum.TotalCoins));
 			
 			print (HighwayMenu.RewardAmount +" :: "+ ((5 * (displayMinutes * 60 + displaySeconds)))+" :: "+ carControlls.mee.levelScore );
 			
