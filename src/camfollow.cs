@@ -213,8 +213,8 @@ public class camfollow : MonoBehaviour
 		PauseBgg = GUIUtils.FindAndFit ("pausebg");
 		pause_Sound = GUIUtils.FindAndFit ("options_Sound");
 		PauseMoregames = GUIUtils.FindAndFit ("pause moregames");
-		PauseTryagain = GUIUtils.FindAndFit ("pausehome");
-		PauseHome = GUIUtils.FindAndFit ("pausetryagain");
+		PauseHome = GUIUtils.FindAndFit ("pausehome");
+		PauseTryagain = GUIUtils.FindAndFit ("pausetryagain");
 		PauseHolderr.SetActive (false);
 		
 		
@@ -596,7 +596,7 @@ public class camfollow : MonoBehaviour
 			
 			// Both pause buttons set Loading.levelName and then load the "loading" scene, which is
 			// expected to read that name.
-			if (PauseTryagain.GetScreenRect ().Contains( Input.mousePosition ) )
+			if (PauseHome.GetScreenRect ().Contains( Input.mousePosition ) )
 			{
 				Time.timeScale = 1 ;
 				fromIngame = true;
@@ -616,7 +616,7 @@ public class camfollow : MonoBehaviour
 				print ("pauseHome");
 				
 			}
-			if (PauseHome.GetScreenRect ().Contains( Input.mousePosition ) )
+			if (PauseTryagain.GetScreenRect ().Contains( Input.mousePosition ) )
 			{
 				Time.timeScale = 1;
 				carControlls.Ispause = false ;
