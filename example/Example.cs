@@ -62,7 +62,7 @@ public static class Example {
 		Console.WriteLine ("shows: " + string.Join (", ", buttons.Where (b => OnScreen (b.GetScreenRect ().x / Screen.width, b.GetScreenRect ().y / Screen.height, b.pixelInset.width / Screen.width, b.pixelInset.height / Screen.height)).Select (b => b.name)));
 		if (camfollow.mee && camfollow.mee.HeroCar && Host.level == "MainGame") {
 			Console.WriteLine ("hero " + camfollow.mee.HeroCar.transform.position);
-			GameObject thief = AllPaths.mee.Thiefs_go[AllPaths.rrc];
+			GameObject thief = AllPaths.mee.Thiefs_go[AllPaths.thiefIndex];
 			if (thief.activeSelf) Console.WriteLine ("thief " + thief.transform.position);
 			foreach (GameObject cam in shown.Where (g => g.name.EndsWith ("Camera") || g.name == "CarCam" || g.name == "car"))
 				Console.WriteLine (cam.name + " " + cam.transform.position + " facing " + cam.transform.rotation.eulerAngles);

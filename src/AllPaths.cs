@@ -37,7 +37,7 @@ public class AllPaths : MonoBehaviour {
 	/// Index of the current thief, shared by Thiefs_go, policentheif_go, theifbooster_go and
 	/// HighwayMenu.RewardsToEarn, so each must have at least 5 entries.
 	/// </summary>
-	public static int rrc;
+	public static int thiefIndex;
 	
 	public static AllPaths mee = null;
 
@@ -75,9 +75,9 @@ public class AllPaths : MonoBehaviour {
 	/// Plays the ring, lowers the other audio and slides the call button on screen; ShowTheif then
 	/// makes a tap on that button accept the task.
 	/// </summary>
-	IEnumerator callingAgent(float aa)
+	IEnumerator callingAgent(float delay)
 	{
-		yield return new WaitForSeconds(aa);
+		yield return new WaitForSeconds(delay);
 		
 		soundHolder1.GetComponent<AudioSource>().clip = tringSound;
 		soundHolder1.GetComponent<AudioSource>().Play();
@@ -199,10 +199,10 @@ public class AllPaths : MonoBehaviour {
 		carControlls.TheifDied = false;
 		
 
-		mee.Thiefs_go[rrc].gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
-		mee.Thiefs_go[rrc].SetActive(false);
-		mee.Thiefs_go[rrc].GetComponent<BoxCollider>().isTrigger = true;
-		mee.Thiefs_go[rrc].rigidbody.velocity = Vector3.zero;
+		mee.Thiefs_go[thiefIndex].gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
+		mee.Thiefs_go[thiefIndex].SetActive(false);
+		mee.Thiefs_go[thiefIndex].GetComponent<BoxCollider>().isTrigger = true;
+		mee.Thiefs_go[thiefIndex].rigidbody.velocity = Vector3.zero;
 		
 		
 		
@@ -210,9 +210,9 @@ public class AllPaths : MonoBehaviour {
 		
 	}
 	
-	IEnumerator Enabletheif(float aa)
+	IEnumerator Enabletheif(float delay)
 	{
-		yield return new WaitForSeconds(aa);
+		yield return new WaitForSeconds(delay);
 		iTween.MoveTo(calling_gui.gameObject,iTween.Hash("y",5,"time",0)); 
 		camfollow.AssigingTask= true;
 		camfollow.missionCompleteShowed = false;
@@ -223,27 +223,27 @@ public class AllPaths : MonoBehaviour {
 		
 		
 		// Range with ints excludes the maximum, giving 0 to 4.
-		rrc = UnityEngine.Random.Range(0,5);
-		HighwayMenu.RewardAmount = HighwayMenu.RewardsToEarn[rrc];
+		thiefIndex = UnityEngine.Random.Range(0,5);
+		HighwayMenu.RewardAmount = HighwayMenu.RewardsToEarn[thiefIndex];
 		ShowTheif = false;
 		
 		print ("reward isss "+HighwayMenu.RewardAmount);
 		
-		mee.Thiefs_go[rrc].SetActive(true);
-		mee.policentheif_go[rrc].SetActive(false);
+		mee.Thiefs_go[thiefIndex].SetActive(true);
+		mee.policentheif_go[thiefIndex].SetActive(false);
 		// The thief appears 110 units ahead of the hero car along x, on the lane of
 		// ThiefPosition0.
-		mee.Thiefs_go[rrc].gameObject.transform.position = new Vector3(camfollow.mee.HeroCar.transform.position.x+110,
+		mee.Thiefs_go[thiefIndex].gameObject.transform.position = new Vector3(camfollow.mee.HeroCar.transform.position.x+110,
 		                                                               thiefpos.gameObject.transform.position.y
 		                                                               ,thiefpos.gameObject.transform.position.z);
-		mee.Thiefs_go[rrc].GetComponent<BoxCollider>().isTrigger = false;
+		mee.Thiefs_go[thiefIndex].GetComponent<BoxCollider>().isTrigger = false;
 
-		mee.Thiefs_go[rrc].rigidbody.velocity = Vector3.zero;
+		mee.Thiefs_go[thiefIndex].rigidbody.velocity = Vector3.zero;
 		
-		mee.Thiefs_go[rrc].GetComponent<KillingThief>().enabled = false;
+		mee.Thiefs_go[thiefIndex].GetComponent<KillingThief>().enabled = false;
 
 		
-		mee.theifbooster_go[rrc].SetActive(false);
+		mee.theifbooster_go[thiefIndex].SetActive(false);
 	}
 	
 	
@@ -259,14 +259,14 @@ public class AllPaths : MonoBehaviour {
 		CamTargettoTheif = true;	
 		carControlls.mee.thiefCamera.SetActive(true);
 		carControlls.mee.thiefCamera.GetComponent<wpobstacle>().enabled = true;
-		carControlls.mee.thiefCamera.GetComponent<wpobstacle>().targettolook = mee.Thiefs_go[rrc];
+		carControlls.mee.thiefCamera.GetComponent<wpobstacle>().targettolook = mee.Thiefs_go[thiefIndex];
 		camfollow.mee.stopthiscamera = true;
 
 		
 		yield return new WaitForSeconds(1f);
 		
 		
-		mee.Thiefs_go[rrc].GetComponent<EnemyAi>().enabled = false;
+		mee.Thiefs_go[thiefIndex].GetComponent<EnemyAi>().enabled = false;
 		ShowTheif = false;
 		
 		
@@ -280,9 +280,9 @@ public class AllPaths : MonoBehaviour {
 		enemycars.makeCarsGenerate = true;
 		CamTargettoTheif = false;
 		
-		mee.Thiefs_go[rrc].GetComponent<EnemyAi>().enabled = true;
+		mee.Thiefs_go[thiefIndex].GetComponent<EnemyAi>().enabled = true;
 
-		mee.Thiefs_go[rrc].GetComponent<KillingThief>().enabled = false;
+		mee.Thiefs_go[thiefIndex].GetComponent<KillingThief>().enabled = false;
 		
 		
 		

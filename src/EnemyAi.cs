@@ -39,7 +39,7 @@ public class EnemyAi: MonoBehaviour {
 		
 		
 		carisback = false;
-		AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(false);
+		AllPaths.mee.theifbooster_go[AllPaths.thiefIndex].SetActive(false);
 		
 		
 		
@@ -83,7 +83,7 @@ public class EnemyAi: MonoBehaviour {
 				StartCoroutine("resetTheif");
 				}
 				
-				AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
+				AllPaths.mee.theifbooster_go[AllPaths.thiefIndex].SetActive(true);
 				
 				
 				rigidbody.velocity = new Vector3(camfollow.mee.HeroCar.rigidbody.velocity.x + 12 ,0,0);
@@ -155,7 +155,7 @@ public class EnemyAi: MonoBehaviour {
 							
 
 							rigidbody.velocity = new Vector3(camfollow.mee.HeroCar.rigidbody.velocity.x + 8 ,0,0);
-							AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
+							AllPaths.mee.theifbooster_go[AllPaths.thiefIndex].SetActive(true);
 							
 							
 						}

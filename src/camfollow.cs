@@ -47,7 +47,7 @@ public class camfollow : MonoBehaviour
 	
 	
 	
-	GUITexture ScoreGui,TimerGui,DistanceGui,SpeedGui,Pauseboardd,Closebtn,PauseBgg,PauseMoregames,PauseTryagain,PauseHome,pause_Sound;
+	GUITexture ScoreGui,TimerGui,DistanceGui,SpeedGui,PauseBoard,Closebtn,PauseBg,PauseMoregames,PauseTryagain,PauseHome,pause_Sound;
 	public GUITexture PauseGui;
 	public GameObject PauseHolderr, HelpHolderr, TaskHolder;
 	
@@ -208,9 +208,9 @@ public class camfollow : MonoBehaviour
 		
 		
 		PauseGui = GUIUtils.FindAndFit ("pausegui");
-		Pauseboardd = GUIUtils.FindAndFit ("PAUSE_board");
+		PauseBoard = GUIUtils.FindAndFit ("PAUSE_board");
 		Closebtn = GUIUtils.FindAndFit ("closebtn");
-		PauseBgg = GUIUtils.FindAndFit ("pausebg");
+		PauseBg = GUIUtils.FindAndFit ("pausebg");
 		pause_Sound = GUIUtils.FindAndFit ("options_Sound");
 		PauseMoregames = GUIUtils.FindAndFit ("pause moregames");
 		PauseHome = GUIUtils.FindAndFit ("pausehome");
@@ -282,8 +282,8 @@ public class camfollow : MonoBehaviour
 		
 	}
 	
-	IEnumerator callingAgent (float aa) {
-		yield return  new WaitForSeconds (aa);
+	IEnumerator callingAgent (float delay) {
+		yield return  new WaitForSeconds (delay);
 		
 		// skip_gui still being enabled means nothing else has already made the agent call.
 		// Disabling it afterwards keeps the call from happening twice.
@@ -349,7 +349,7 @@ public class camfollow : MonoBehaviour
 			
 			// This delays clicknow by half a second, so a tap on the reward screen's chase button
 			// cannot land the moment it appears.
-			StartCoroutine ("clicknowaa");
+			StartCoroutine ("clicknowLater");
 			
 			iTween.FadeTo (transparentbg.gameObject, iTween.Hash ("alpha", 0.5, "time", .2));
 			iTween.MoveTo (agent_gui.gameObject, iTween.Hash ("y", .7240677, "time", .5));
@@ -496,10 +496,10 @@ public class camfollow : MonoBehaviour
 		
 	}
 	
-	void tweenOnUpdateCallBack(int aa)
+	void tweenOnUpdateCallBack(int total)
 	{
 		
-		TotalCoinsText.text = "Total            $"+ aa;
+		TotalCoinsText.text = "Total            $"+ total;
 		
 	}
 	
@@ -670,7 +670,7 @@ public class camfollow : MonoBehaviour
 		// showCompletonce is set only inside the coroutine, after its 2 second wait.
 		if (target.name != "playerCrashed" && carControlls.TheifDied && !showCompletonce)
 		{
-			StartCoroutine ("missioncomplteddd");
+			StartCoroutine ("missionCompleted");
 		}
 		
 		
@@ -754,8 +754,8 @@ public class camfollow : MonoBehaviour
 				carControlls.mee.GetComponent<AudioSource>().volume = .2f;
 				AllPaths.mee.soundHolder2.GetComponent<AudioSource>().volume = 0;
 				// The caught thief is picked from AllPaths.Thiefs_go by the shared index
-				// AllPaths.rrc.
-				AllPaths.mee.Thiefs_go[AllPaths.rrc].SetActive (false);
+				// AllPaths.thiefIndex.
+				AllPaths.mee.Thiefs_go[AllPaths.thiefIndex].SetActive (false);
 				
 				carControlls.TheifDied = false;
 				resetMission ();
@@ -766,7 +766,7 @@ public class camfollow : MonoBehaviour
 				carControlls.mee.thiefCamera.SetActive (false);
 				
 				// The next thief is called 5 seconds after the player chooses to chase again.
-				StartCoroutine ("callingNewTheiff");
+				StartCoroutine ("callingNewTheif");
 				
 				//take the ad call
 				
@@ -776,10 +776,10 @@ public class camfollow : MonoBehaviour
 		}
 	}
 	
-	IEnumerator missioncomplteddd () {
+	IEnumerator missionCompleted () {
 		yield return new WaitForSeconds (2);
 		
-		AllPaths.mee.policentheif_go[AllPaths.rrc].SetActive (false);
+		AllPaths.mee.policentheif_go[AllPaths.thiefIndex].SetActive (false);
 		
 		showCompletonce = true;
 		showMissionCompleted ();
@@ -807,13 +807,13 @@ public class camfollow : MonoBehaviour
 		
 		
 	}
-	IEnumerator callingNewTheiff () {
+	IEnumerator callingNewTheif () {
 		yield return new WaitForSeconds (5f);
 		AllPaths.mee.CallTheNewTheif ();
 	}
 	
 	
-	IEnumerator clicknowaa () {
+	IEnumerator clicknowLater () {
 		yield return new WaitForSeconds (.5f);
 		clicknow = true;
 	}
@@ -837,10 +837,10 @@ public class camfollow : MonoBehaviour
 		carControlls.mee.GetComponent<AudioSource>().volume = 0;
 		AllPaths.mee.soundHolder2.GetComponent<AudioSource>().volume = 0;
 		// The level-over ad comes 1.3 seconds after the retry panel is shown.
-		Invoke ("calladdd",1.3f);
+		Invoke ("callLevelOverAd",1.3f);
 	}
 	
-	void calladdd () {
+	void callLevelOverAd () {
 		
 		BribeviaAdsManager.Instance.ShowAd(GameState.LEVEL_OVER); 
 		

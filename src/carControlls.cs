@@ -40,7 +40,7 @@ public class carControlls : MonoBehaviour {
 	
 	void OnCollisionEnter (Collision collision) {
 		
-		if (collision.gameObject == AllPaths.mee.Thiefs_go[AllPaths.rrc] && TheifDied == false)
+		if (collision.gameObject == AllPaths.mee.Thiefs_go[AllPaths.thiefIndex] && TheifDied == false)
 		{
 			// Four rams empty the bars that CallTheNewTheif fills to 0.01977046.
 			foreach (GameObject g in GameObject.FindGameObjectsWithTag("Health1"))
@@ -53,7 +53,7 @@ public class carControlls : MonoBehaviour {
 			
 			if (TheifDied)
 			{
-				AllPaths.mee.policentheif_go[AllPaths.rrc].SetActive(true);
+				AllPaths.mee.policentheif_go[AllPaths.thiefIndex].SetActive(true);
 				rigidbody.velocity = Vector3.zero;
 				enabled = false;
 			}

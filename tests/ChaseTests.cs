@@ -14,7 +14,7 @@ public class ChaseTests {
 		Assert.Equal (Vector3.zero, Game.Hero.rigidbody.velocity);
 		Assert.False (Game.Hero.GetComponent<carControlls> ().enabled);
 		camfollow follow = camfollow.mee;
-		int reward = HighwayMenu.RewardsToEarn[AllPaths.rrc], bonus = 5 * (camfollow.displayMinutes * 60 + camfollow.displaySeconds);
+		int reward = HighwayMenu.RewardsToEarn[AllPaths.thiefIndex], bonus = 5 * (camfollow.displayMinutes * 60 + camfollow.displaySeconds);
 		Assert.True (bonus > 0);
 		Assert.Equal ("Reward           $" + reward, follow.RewardText.text);
 		Assert.Equal ("Time Bonus       $" + bonus, follow.TimeBonusText.text);
@@ -77,7 +77,7 @@ public class ChaseTests {
 		Game.Thief.transform.position = Game.Hero.transform.position - new Vector3 (5, 0, 0);
 		Game.Run ("wait 0.02");
 		Assert.Equal (62, Game.Thief.rigidbody.velocity.x);
-		Assert.True (AllPaths.mee.theifbooster_go[AllPaths.rrc].activeSelf);
+		Assert.True (AllPaths.mee.theifbooster_go[AllPaths.thiefIndex].activeSelf);
 		// Behind again, in the next lane, once that catch-up has run its 5 s: this one runs 5 s too.
 		Game.Run ("wait 5.1");
 		Game.Thief.transform.position = Game.Hero.transform.position + new Vector3 (-0.5f, 0, -2.2f);

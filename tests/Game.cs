@@ -66,6 +66,6 @@ static class Game {
 	}
 
 	public static GameObject Hero { get { return camfollow.mee.HeroCar; } }
-	public static GameObject Thief { get { return AllPaths.mee.Thiefs_go[AllPaths.rrc]; } }
+	public static GameObject Thief { get { return AllPaths.mee.Thiefs_go[AllPaths.thiefIndex]; } }
 	public static GameObject Find (string name) { return Host.objects.Find (g => g.name == name); }
 }

@@ -75,7 +75,7 @@ public class StartTests {
 		Game.ToBriefing ();
 		Assert.True (Game.Thief.activeSelf);
 		Assert.Equal (new Vector3 (110, 0, 1.4f), Game.Thief.transform.position);
-		Assert.Equal (HighwayMenu.RewardsToEarn[AllPaths.rrc], HighwayMenu.RewardAmount);
+		Assert.Equal (HighwayMenu.RewardsToEarn[AllPaths.thiefIndex], HighwayMenu.RewardAmount);
 		camfollow follow = camfollow.mee;
 		Assert.StartsWith ("The FBI most wanted", follow.AgentText.text);
 		Assert.Equal (1, follow.AgentText.color.a);
