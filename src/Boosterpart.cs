@@ -8,7 +8,7 @@ public class Boosterpart : MonoBehaviour {
 	
 	
 	
-	Vector3 temForward;
+	Vector3 targetAngles;
 	
 	// Use this for initialization
 	void Start () {
@@ -27,13 +27,13 @@ public class Boosterpart : MonoBehaviour {
 		if (enemycarMovement.InboostHited == true || trigCheck.ThiefHitted)
 		{
 			
-			temForward = transform.rotation.eulerAngles;
-			temForward.x = 80;
-			temForward.z = 40;
+			targetAngles = transform.rotation.eulerAngles;
+			targetAngles.x = 80;
+			targetAngles.z = 40;
 			
 			// Slerp with deltaTime*2 eases the car toward an 80 degree pitch and 40 degree roll
 			// instead of snapping.
-			transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(temForward),Time.deltaTime*2);
+			transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(targetAngles),Time.deltaTime*2);
 			
 			
 			

@@ -219,7 +219,7 @@ public class EnemyAi: MonoBehaviour {
 				if (transform.position.z > -2.6f)
 				{
 					StartCoroutine("stopSlerp");
-					amounttomove = transform.position.z - 3.5f;
+					targetZ = transform.position.z - 3.5f;
 					trigCheck.Thiefmoveright = false;
 					
 					makeitslerp = true;
@@ -236,7 +236,7 @@ public class EnemyAi: MonoBehaviour {
 			{
 
 				StartCoroutine("stopSlerp");
-				amounttomove =transform.position.z + 3.5f;
+				targetZ =transform.position.z + 3.5f;
 				trigCheck.Thiefmoveleft = false;
 				
 				makeitslerp = true;
@@ -249,7 +249,7 @@ public class EnemyAi: MonoBehaviour {
 				
 				
 				// Eased toward the target z until stopSlerp ends the move 0.3 s later.
-				transform.position = Vector3.Slerp(transform.position,new Vector3(transform.position.x,transform.position.y,amounttomove),Time.deltaTime*5);
+				transform.position = Vector3.Slerp(transform.position,new Vector3(transform.position.x,transform.position.y,targetZ),Time.deltaTime*5);
 				
 				
 			}
@@ -271,7 +271,7 @@ public class EnemyAi: MonoBehaviour {
 	bool carisback = false;
 	
 	
-	float amounttomove;
+	float targetZ;
 	
 	
 	bool makeitslerp = false;

@@ -7,8 +7,8 @@ public class GUIUtils : MonoBehaviour
 
 	/// <summary>
 	/// Sizes a GUITexture by screen width while keeping its pixel aspect. Example: 200x100 art
-	/// gives xdash 75, ydash 6.4 and z 12.8; on an 1280-wide screen that is 200 by 100 pixels. Zero
-	/// width or height divides by zero.
+	/// gives a scaled width of 75, a width divisor of 6.4 and a height divisor of 12.8; on an
+	/// 1280-wide screen that is 200 by 100 pixels. Zero width or height divides by zero.
 	/// </summary>
 	public static GUITexture FindAndFit(string buttonName ) {
 				
@@ -20,42 +20,42 @@ public class GUIUtils : MonoBehaviour
 		float buttonheight = gui_texture.pixelInset.height;
 		
 		
-		xfun(buttonwidth, buttonheight);
-		xdashfun(buttonwidth, pageres, minscreen);
-		ydashfun(minscreen, xdashval);
-		zfun();
-		gui_texture.pixelInset = new Rect(0f, 0f, Screen.width / ydashval,Screen.width / zval);
+		calcAspectRatio(buttonwidth, buttonheight);
+		calcScaledWidth(buttonwidth, pageres, minscreen);
+		calcWidthDivisor(minscreen, scaledWidth);
+		calcHeightDivisor();
+		gui_texture.pixelInset = new Rect(0f, 0f, Screen.width / widthDivisor,Screen.width / heightDivisor);
 		
 		return gui_texture;
 	}
 	
-	private static float zval;
-	private static float xval;
-	private static float xdashval;
-	private static float ydashval;
+	private static float heightDivisor;
+	private static float aspectRatio;
+	private static float scaledWidth;
+	private static float widthDivisor;
 	
 	public static float buttonwidth;
 	public static float  buttonheight;
 	public static float pageres;
 	public static float minscreen;
-	static void xfun(float buttonwidth ,float buttonheight) {
+	static void calcAspectRatio(float buttonwidth ,float buttonheight) {
 		
-		xval = buttonwidth / buttonheight ;
+		aspectRatio = buttonwidth / buttonheight ;
 	
 	}
 	
-	static void xdashfun(float buttonwidth,float pageres,float minscreen) {
+	static void calcScaledWidth(float buttonwidth,float pageres,float minscreen) {
 				
-		xdashval = buttonwidth*minscreen/ pageres;
+		scaledWidth = buttonwidth*minscreen/ pageres;
 	}
 	
-	static void ydashfun(float minscreen, float xdashval ) {
-		ydashval = minscreen / xdashval ;
+	static void calcWidthDivisor(float minscreen, float scaledWidth ) {
+		widthDivisor = minscreen / scaledWidth ;
 	}
 			
 		
-	static void zfun() {
+	static void calcHeightDivisor() {
 		
-		zval = xval * ydashval;
+		heightDivisor = aspectRatio * widthDivisor;
 	}
 }
